@@ -1,0 +1,41 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EnemyAttack : MonoBehaviour {
+
+	public Score myScore;
+	public int myEnemyDamage = 500;
+	public AudioClip myHurtSound;
+	public AudioSource myAudio;
+	public GUITexture myHurtMark;
+
+ 	public EnemyAttack()
+	{
+	}
+
+	/// <summary>
+	/// Touching an enemy drains score over time, e.g. 500 per second; a bullet costs 1100 straight
+	/// away.
+	/// </summary>
+	public void OnTriggerStay(Collider other) {
+		if(other.gameObject.tag == "Enemy"){
+			if(myScore.myScoreSwitch == 1){
+			     myScore.myScore = (int)(myScore.myScore - myEnemyDamage * Time.deltaTime);
+			     myHurtMark.enabled = true;
+			     myAudio.PlayOneShot(myHurtSound, 20);
+			 }
+		}
+		else if(other.gameObject.tag == "Bullet"){
+				myScore.myScore -= 1100;
+				myHurtMark.enabled = true;
+				myAudio.PlayOneShot(myHurtSound, 20);
+				// This removes the bullet's collider component, not the whole bullet object.
+				Destroy(other);
+			}
+		else myHurtMark.enabled = false;
+	}
+	
+	public void Main()
+	{
+	}
+}
