@@ -29,8 +29,8 @@ public class EnemyAttack : MonoBehaviour {
 				myScore.myScore -= 1100;
 				myHurtMark.enabled = true;
 				myAudio.PlayOneShot(myHurtSound, 20);
-				// This removes the bullet's collider component, not the whole bullet object.
-				Destroy(other);
+				// Removes the whole bullet that has hit.
+				Destroy(other.gameObject);
 			}
 		else myHurtMark.enabled = false;
 	}

@@ -40,11 +40,10 @@ public class EnemyDeath : MonoBehaviour {
 			if(myDeathDrop != null) Instantiate(myDeathDrop, gameObject.transform.position, Quaternion.identity);
 			if(myDeathDrop2 != null) Instantiate(myDeathDrop2, gameObject.transform.position, Quaternion.identity);
 		 	if(myScoreDrop != null) {
-			    Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
-				// Sets the text on the prefab, not on the spawned copy, so the value shows from
-				// the next drop onward.
+				// Sets the text on the prefab before the copy is made, so the popup shows this score.
 				TextMesh myText = (TextMesh)myScoreDrop.GetComponent ("TextMesh");
 				myText.text = myScore.ToString();
+			    Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
 				
 				GameObject target = GameObject.FindWithTag("Player");
 		        Score scoreScript = (Score)target.GetComponent ("Score");

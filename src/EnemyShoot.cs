@@ -30,9 +30,8 @@ public class EnemyShoot : MonoBehaviour {
 											mySpawnPoint.transform.position, 
 											Quaternion.identity);
 			myBulletInstance.transform.LookAt(target.transform.position);
-			// Force is along this object's forward, applied in the bullet's own frame after it
-			// faces the player.
-			myBulletInstance.rigidbody.AddRelativeForce(transform.forward * myShotSpeed);
+			// Force is along the bullet's own forward, applied after it faces the player.
+			myBulletInstance.rigidbody.AddRelativeForce(Vector3.forward * myShotSpeed);
 			myTimer = 0;
 		   }
 		}

@@ -23,9 +23,9 @@ public class FireAtPlayer : MonoBehaviour {
 			float distanceToTarget = Vector3.Distance(transform.position, target.transform.position);
 		 	if (distanceToTarget < myRange){ 
 		  	transform.LookAt(target.transform.position);
-			// Force is relative to the new facing, so the pushing direction shifts with each
+			// Force is along the body's own forward, so it pushes toward the player after each
 			// LookAt.
-			rigidbody.AddRelativeForce(transform.forward * mySpeed);
+			rigidbody.AddRelativeForce(Vector3.forward * mySpeed);
 			}
 		}
 	}
