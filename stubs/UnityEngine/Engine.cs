@@ -30,41 +30,43 @@ namespace UnityEngine {
 		public static void Frame(float deltaTime) {
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			List<MonoBehaviour> fresh = Behaviours().Where(b => !b.awake).ToList();
+			List<MonoBehaviour> fresh = All<MonoBehaviour>().Where(b => !b.awake).ToList();
 			foreach (MonoBehaviour behaviour in fresh) {
 				behaviour.awake = true;
 				Send(behaviour, "Awake");
 			}
 			foreach (MonoBehaviour behaviour in fresh) Send(behaviour, "Start");
 
-			List<Collider> colliders = objects.SelectMany(o => o.components.OfType<Collider>()).ToList();
+			List<Collider> colliders = All<Collider>();
 			HashSet<(Collider, Collider)> overlaps = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
 					if (!a || !b || a.gameObject == b.gameObject || Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) continue;
 					overlaps.Add((a, b));
-					if (!touching.Contains((a, b))) Trigger(a, b, "OnTriggerEnter");
-					Trigger(a, b, "OnTriggerStay");
+					foreach (string message in touching.Contains((a, b)) ? new[] { "OnTriggerStay" } : new[] { "OnTriggerEnter", "OnTriggerStay" }) {
+						Trigger(a, b, message);
+						Trigger(b, a, message);
+					}
 				}
 			}
 			touching = overlaps;
 
-			foreach (MonoBehaviour behaviour in Behaviours()) if (behaviour && behaviour.enabled) Send(behaviour, "Update");
+			foreach (MonoBehaviour behaviour in All<MonoBehaviour>()) if (behaviour && behaviour.enabled) Send(behaviour, "Update");
 			foreach (Coroutine coroutine in coroutines.ToList()) {
 				if (coroutine.resumeAt <= Time.time && !coroutine.Step()) coroutines.Remove(coroutine);
 			}
-			foreach (Rigidbody body in objects.SelectMany(o => o.components.OfType<Rigidbody>())) body.transform.position += body.velocity * deltaTime;
+			foreach (Rigidbody body in All<Rigidbody>()) body.transform.position += body.velocity * deltaTime;
 			GUI.drawn.Clear();
-			foreach (MonoBehaviour behaviour in Behaviours()) if (behaviour && behaviour.enabled) Send(behaviour, "OnGUI");
+			foreach (MonoBehaviour behaviour in All<MonoBehaviour>()) if (behaviour && behaviour.enabled) Send(behaviour, "OnGUI");
 		}
 
-		static List<MonoBehaviour> Behaviours() => objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>Every component of that type in the scene, as it stands now.</summary>
+		internal static List<T> All<T>() => objects.ToList().SelectMany(o => o.components.OfType<T>()).ToList();
 
-		/// <summary>Tells every behaviour on each side, with the other side's collider.</summary>
-		static void Trigger(Collider a, Collider b, string message) {
-			foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList()) if (behaviour && b) Send(behaviour, message, b);
-			foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList()) if (behaviour && a) Send(behaviour, message, a);
+		/// <summary>Tells every behaviour on one side, with the other side's collider.</summary>
+		static void Trigger(Collider side, Collider other, string message) {
+			foreach (MonoBehaviour behaviour in side.gameObject.components.OfType<MonoBehaviour>().ToList()) if (behaviour && other) Send(behaviour, message, other);
 		}
 
 		static void Send(MonoBehaviour behaviour, string message, params object[] arguments) {
@@ -113,10 +115,10 @@ namespace UnityEngine {
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) {
 			hitInfo = new RaycastHit();
 			bool found = false;
-			foreach (Collider collider in Engine.objects.SelectMany(o => o.components.OfType<Collider>())) {
+			foreach (Collider collider in Engine.All<Collider>()) {
 				Vector3 toCentre = collider.transform.position - ray.origin;
 				float along = Vector3.Dot(toCentre, ray.direction), gap = collider.radius * collider.radius - Vector3.Dot(toCentre, toCentre) + along * along;
-				float reach = along - MathF.Sqrt(Math.Max(gap, 0));
+				float reach = along - MathF.Sqrt(gap);
 				if (gap < 0 || reach < 0 || reach > distance) continue;
 				distance = reach;
 				found = true;
