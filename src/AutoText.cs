@@ -21,12 +21,12 @@ public class AutoText : MonoBehaviour {
 	public void Update()
 	{
 		// Runs once per request: the current text is taken as the full line, cleared, then typed
-		// out again.
+		// out again; the switch stays 2 while typing and is 0 once the line is done.
 		if(myTextSwitch == 1){
 			word = guiText.text;
 			guiText.text = string.Empty;
+			myTextSwitch = 2;
 			StartCoroutine(TypeText());
-			myTextSwitch = 0;
 		}
 	}
 
@@ -40,6 +40,7 @@ public class AutoText : MonoBehaviour {
 			if(sound) myPlayerAudio.PlayOneShot (sound, 2);
 			yield return new WaitForSeconds (letterPause);
 		}
+		myTextSwitch = 0;
 	}
 
 	public void Main()

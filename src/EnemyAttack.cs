@@ -8,6 +8,8 @@ public class EnemyAttack : MonoBehaviour {
 	public AudioClip myHurtSound;
 	public AudioSource myAudio;
 	public GUITexture myHurtMark;
+	// The part of a point lost but not yet taken, kept from frame to frame.
+	private float myDamagePart = 0;
 
  	public EnemyAttack()
 	{
@@ -20,7 +22,9 @@ public class EnemyAttack : MonoBehaviour {
 	public void OnTriggerStay(Collider other) {
 		if(other.gameObject.tag == "Enemy"){
 			if(myScore.myScoreSwitch == 1){
-			     myScore.myScore = (int)(myScore.myScore - myEnemyDamage * Time.deltaTime);
+			     myDamagePart += myEnemyDamage * Time.deltaTime;
+			     myScore.myScore -= (int)myDamagePart;
+			     myDamagePart -= (int)myDamagePart;
 			     myHurtMark.enabled = true;
 			     myAudio.PlayOneShot(myHurtSound, 20);
 			 }

@@ -40,10 +40,11 @@ public class EnemyDeath : MonoBehaviour {
 			if(myDeathDrop != null) Instantiate(myDeathDrop, gameObject.transform.position, Quaternion.identity);
 			if(myDeathDrop2 != null) Instantiate(myDeathDrop2, gameObject.transform.position, Quaternion.identity);
 		 	if(myScoreDrop != null) {
-				// Sets the text on the prefab before the copy is made, so the popup shows this score.
-				TextMesh myText = (TextMesh)myScoreDrop.GetComponent ("TextMesh");
+			    GameObject myDrop = (GameObject)Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
+				// The text is set on the spawned copy, so the popup shows this score and the prefab
+				// keeps its own.
+				TextMesh myText = (TextMesh)myDrop.GetComponent ("TextMesh");
 				myText.text = myScore.ToString();
-			    Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
 				
 				GameObject target = GameObject.FindWithTag("Player");
 		        Score scoreScript = (Score)target.GetComponent ("Score");

@@ -21,6 +21,8 @@ public class GunFire : MonoBehaviour {
 	public AudioClip myKillSound;
 	public Score myScore;
 	public float myScoreSpeed = 800;
+	// The part of a point earned but not yet added, kept from frame to frame.
+	private float myScorePart = 0;
 
  	public GunFire()
 	{
@@ -38,7 +40,9 @@ public class GunFire : MonoBehaviour {
 		if(Input.GetMouseButton(0)){
 		gameObject.audio.PlayOneShot(myGunSound, 0.3f);
  		myTimer += Time.deltaTime;
-		myScore.myScore = (int)(myScore.myScore + myScoreSpeed * Time.deltaTime);
+		myScorePart += myScoreSpeed * Time.deltaTime;
+		myScore.myScore += (int)myScorePart;
+		myScorePart -= (int)myScorePart;
 		// The gun bobs up and down, changing direction every 0.05 s.
 		if (myTimer >= 0.05){
 		  myDirection = (myDirection * -1);

@@ -18,11 +18,11 @@ public class ItemCollect : MonoBehaviour {
 		if(other.gameObject.tag == "Player"){
 		 myAudio = (AudioSource)other.GetComponent ("AudioSource");
 		 if(mySound != null) myAudio.PlayOneShot(mySound, 12);
-		 // The text is set on the prefab before the copy is made, so the popup shows this pickup's
-		 // value.
-		 TextMesh myText = (TextMesh)myScoreDrop.GetComponent ("TextMesh");
+		 GameObject myDrop = (GameObject)Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
+		 // The text is set on the spawned copy, so the popup shows this pickup's value and the
+		 // prefab keeps its own.
+		 TextMesh myText = (TextMesh)myDrop.GetComponent ("TextMesh");
 		 myText.text = myScore.ToString();
-		 Instantiate(myScoreDrop, gameObject.transform.position + new Vector3(0,3,0), Quaternion.identity);
 		 GameObject target = GameObject.FindWithTag("Player");
 		 Score scoreScript = (Score)target.GetComponent ("Score");
 		 scoreScript.myScore += myScore;

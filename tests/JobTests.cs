@@ -134,10 +134,11 @@ public class JobTests {
 		ConversationScreen talk = zone.AddComponent<ConversationScreen>();
 		talk.myYourTextArray = new[] { "Hi", "" };
 		talk.myOtherTextArray = new[] { "Yo", "Bye" };
+		talk.myTimeLimit = 2;
 		Make("Player", collider: true);
-		Play(4);
+		Play(12);
 		Assert.Equal(("Hi", "Yo"), (yours.text, others.text));
-		Play(7);
+		Play(8);
 		Assert.Equal(("Hi", "Bye"), (yours.text, others.text));
 		Assert.False(zone);
 	}
@@ -365,6 +366,7 @@ public class JobTests {
 		GameObject popup = GameObject.FindWithTag("Popup");
 		Assert.Equal(new Vector3(0, 3, 0), popup.transform.position);
 		Assert.Equal("800", ((TextMesh)popup.GetComponent("TextMesh")).text);
+		Assert.Equal("0", ((TextMesh)collect.myScoreDrop.GetComponent("TextMesh")).text);
 		Assert.False(item);
 	}
 

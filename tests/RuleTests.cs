@@ -51,6 +51,18 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void ConversationScreen_ALineIsTypedInFullBeforeTheNextStarts() {
+		var (yours, others) = Speakers();
+		ConversationScreen talk = Make("Untagged", collider: true).AddComponent<ConversationScreen>();
+		talk.myYourTextArray = new[] { "", "" };
+		talk.myOtherTextArray = new[] { "Hello", "Bye" };
+		talk.myTimeLimit = 0;
+		Make("Player", collider: true);
+		Play(16);
+		Assert.Equal("Bye", others.text);
+	}
+
+	[Fact]
 	public void Doors_AnInactiveDoorMovesNobody_TheTimerKeepsItsTimeAcrossVisits() {
 		DoorChange inactive = Make("Untagged", collider: true).AddComponent<DoorChange>();
 		inactive.myDestination = Make("Untagged", z: 20);
