@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityScript.Lang;
 using UnityEngine;
-using System.Collections;
 
 [System.Serializable]
 public class AutoText : MonoBehaviour {
@@ -11,7 +10,7 @@ public class AutoText : MonoBehaviour {
 	public AudioClip sound;
 	public int myTextSwitch = 1;
 
-	private object word;
+	private string word;
 	public AudioSource myPlayerAudio;
 
  	public AutoText()
@@ -35,7 +34,7 @@ public class AutoText : MonoBehaviour {
 	/// set.
 	/// </summary>
 	public IEnumerator TypeText() {
-		foreach (var letter in ((string)word).ToCharArray()) {
+		foreach (var letter in word.ToCharArray()) {
 			guiText.text += letter;
 			if(sound) myPlayerAudio.PlayOneShot (sound, 2);
 			yield return new WaitForSeconds (letterPause);
