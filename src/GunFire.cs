@@ -56,7 +56,6 @@ public class GunFire : MonoBehaviour {
 		// While firing, the player strafes and mouse look is on; releasing turns both off.
 		myWalk.myStrafe = 1;
 		myMouseLook.enabled = true;
- 		Vector3 fwd = myCamera.transform.TransformDirection(Vector3.forward);
 
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
         // Hits within 200 units leave a hole oriented to the surface normal.
