@@ -5,7 +5,7 @@ using Xunit;
 // The engine stand-in keeps one scene: the tests play it one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/jobs.md, each scene built in code and played through the engine stand-in.</summary>
+/// <summary>One test for each job a script does, each scene built in code and played through the engine stand-in.</summary>
 public class JobTests {
 
 	public JobTests() => Engine.Reset();
